@@ -334,7 +334,7 @@ namespace ExcelSMS
                 if (!username.Equals(""))
                 {
                     dynamic account = new CommonFiles.ukAccount.Account();
-                    password = CommonFiles.encryption.DecryptString(Properties.Settings.Default.password.ToString(), "ENCRYPTION_KEY_PLACEHOLDER");
+                    password = CommonFiles.encryption.DecryptString(Properties.Settings.Default.password.ToString(), "<encryption-key>");
 
                     // The password and the username is verified in the server
                     account.Proxy = WebRequest.DefaultWebProxy;

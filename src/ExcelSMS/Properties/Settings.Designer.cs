@@ -60,5 +60,14 @@ namespace ExcelSMS.Properties {
                 this["platform"] = value;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost:8731/Account.asmx")]
+        public string ExcelSMS_ukAccount_Account {
+            get {
+                return ((string)(this["ExcelSMS_ukAccount_Account"]));
+            }
+        }
     }
 }

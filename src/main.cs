@@ -1,0 +1,4 @@
+namespace ExcelSMS
+{
+    public class main { }
+}

@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+namespace ExcelSMS
+{
+    public class multiMessagesVeldadex : Form { }
+}

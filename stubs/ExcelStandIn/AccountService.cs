@@ -1,0 +1,71 @@
+// Stand-in for the jalnelia account and messaging web service: SOAP 1.1 over HTTP on this machine,
+// at the address that the add-in's setting holds. Its accounts come from a text file, a line each:
+// username,password
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using System.Xml.Linq;
+
+namespace ExcelStandIn
+{
+    public class AccountService
+    {
+        private static readonly XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/", ns = "http://tempuri.org/";
+        private readonly HttpListener listener = new HttpListener();
+        private readonly Dictionary<string, string[]> accounts;
+
+        private AccountService(string accountsFile)
+        {
+            accounts = File.ReadAllLines(accountsFile).Where(line => line.Trim() != "").Select(line => line.Split(',')).ToDictionary(fields => fields[0]);
+        }
+
+        public static AccountService Start(string accountsFile)
+        {
+            AccountService service = new AccountService(accountsFile);
+            service.listener.Prefixes.Add(new Uri(ExcelSMS.Properties.Settings.Default.ExcelSMS_ukAccount_Account).GetLeftPart(UriPartial.Authority) + "/");
+            service.listener.Start();
+            new Thread(service.serve) { IsBackground = true }.Start();
+            return service;
+        }
+
+        public void Stop()
+        {
+            listener.Close();
+        }
+
+        private void serve()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = listener.GetContext();
+                }
+                catch (HttpListenerException)
+                {
+                    return;
+                }
+                XElement call = XDocument.Load(context.Request.InputStream).Descendants(soap + "Body").Elements().First();
+                XElement envelope = new XElement(soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", soap), new XElement(soap + "Body", answer(call)));
+                context.Response.ContentType = "text/xml; charset=utf-8";
+                using (StreamWriter writer = new StreamWriter(context.Response.OutputStream))
+                {
+                    writer.Write(envelope);
+                }
+            }
+        }
+
+        private XElement answer(XElement call)
+        {
+            string[] account;
+            bool known = accounts.TryGetValue((string)call.Element(ns + "Username") ?? "", out account) && account[1] == (string)call.Element(ns + "Password");
+            return new XElement(ns + call.Name.LocalName + "Response",
+                new XElement(ns + "ResultText", known ? "OK" : "Invalid login details"),
+                new XElement(ns + "Code", known ? "00" : "01"));
+        }
+    }
+}

@@ -1,0 +1,77 @@
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using CommonFiles;
+using ExcelSMS.Properties;
+using Xunit;
+using static ExcelSMS.Tests.Excel;
+
+namespace ExcelSMS.Tests
+{
+    public class RibbonTests
+    {
+        [Fact]
+        public void StartShowsTheTabItsGroupAndSixButtons()
+        {
+            TabPage tab = Ui(() => Window.Controls.OfType<TabControl>().Single().TabPages[0]);
+            Assert.Equal("jalnelia Excel", tab.Text);
+            GroupBox group = Ui(() => tab.Controls.OfType<GroupBox>().Single());
+            Assert.Equal("jalnelia Text Messaging", group.Text);
+            Assert.Equal(new[] { "SMS", "Contacts", "Send Multiple Messages", "Reports", "Login", "Logout" },
+                Ui(() => group.Controls[0].Controls.Cast<Control>().Select(b => b.Text).ToArray()));
+        }
+
+        [Fact]
+        public void LoginRefusesEmptyFieldsAndWrongPasswordThenSavesAndRemembers()
+        {
+            Logout();
+            Form login = Login("", "secret", true);
+            Wait(() => Ui(() => Find(login, "lblLoginError").Text) == "Please enter the username.");
+            Login("demo@example.com", "", true);
+            Wait(() => Ui(() => Find(login, "lblLoginError").Text) == "Please enter the password.");
+            Login("demo@example.com", "wrong", true);
+            Assert.Equal("Invalid login details", Message());
+
+            Login("demo@example.com", "secret", true);
+            Wait(() => Ui(() => !login.Visible));
+            Assert.Equal("demo@example.com", Settings.Default.username);
+            Assert.NotEqual("secret", Settings.Default.password);
+            Assert.True(Settings.Default.rememberme);
+
+            Click("btnSettings");
+            login = Find("jalnelia - Login");
+            Assert.Equal("secret", Ui(() => Find(login, "txtPassword").Text));
+            Ui(() => { login.Close(); return 0; });
+        }
+
+        [Fact]
+        public void ValidateRequestChecksTheSavedLoginWithoutRememberMe()
+        {
+            Logout();
+            Form login = Login("demo@example.com", "secret", false);
+            Wait(() => Ui(() => !login.Visible));
+            Assert.False(Settings.Default.rememberme);
+            Assert.Equal("00", Globals.Ribbons.Ribbon1.validateRequest(""));
+        }
+
+        [Fact]
+        public void LogoutClearsTheLoginThenSaysItIsDone()
+        {
+            Logout();
+            Form login = Login("demo@example.com", "secret", true);
+            Wait(() => Ui(() => !login.Visible));
+            Click("btnLogOut");
+            Assert.Equal("Your login credentials have been removed.", Message());
+            Assert.Equal("", Settings.Default.username);
+            Click("btnLogOut");
+            Assert.Equal("You are already logged out.", Message());
+        }
+
+        [Fact]
+        public void CustomUINamesTheLoadCallback()
+        {
+            XElement ui = XElement.Parse(new Ribbon().GetCustomUI("Microsoft.Excel.Workbook"));
+            Assert.NotNull(typeof(Ribbon).GetMethod((string)ui.Attribute("onLoad")));
+        }
+    }
+}
