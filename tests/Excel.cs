@@ -17,12 +17,11 @@ namespace ExcelSMS.Tests
     public static class Excel
     {
         public static ExcelWindow Window;
+        public static AccountService Service;
 
         static Excel()
         {
-            string accounts = Path.GetTempFileName();
-            File.WriteAllLines(accounts, new[] { "demo@example.com,secret" });
-            AccountService.Start(accounts);
+            StartService("demo@example.com,secret");
             ExcelWindow window = null;
             ManualResetEvent shown = new ManualResetEvent(false);
             Thread ui = new Thread(() =>
@@ -37,9 +36,23 @@ namespace ExcelSMS.Tests
             Window = window;
         }
 
+        // Starts the account service stand-in anew with these accounts.
+        public static void StartService(params string[] accounts)
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllLines(file, accounts);
+            Service?.Stop();
+            Service = AccountService.Start(file);
+        }
+
         public static T Ui<T>(Func<T> f)
         {
             return (T)Window.Invoke(f);
+        }
+
+        public static void Ui(Action a)
+        {
+            Window.Invoke(a);
         }
 
         public static void Wait(Func<bool> done)
@@ -81,7 +94,7 @@ namespace ExcelSMS.Tests
             });
         }
 
-        public static Form Login(string username, string password, bool remember)
+        public static Form SubmitLogin(string username, string password, bool remember)
         {
             Click("btnSettings");
             Form login = Find("jalnelia - Login");
@@ -92,13 +105,38 @@ namespace ExcelSMS.Tests
             return login;
         }
 
-        public static void Logout()
+        public static void Login(string username, string password, bool remember)
         {
+            Form login = SubmitLogin(username, password, remember);
+            Wait(() => Ui(() => !login.Visible));
+        }
+
+        // Closes the add-in's forms and logs out.
+        public static void Reset()
+        {
+            Ui(() => Application.OpenForms.Cast<Form>().Where(f => f != Window).ToList().ForEach(f => f.Close()));
             if (Settings.Default.username != "")
             {
                 Click("btnLogOut");
                 Message();
             }
+        }
+
+        // Fills the sheet's first rows with these and selects them.
+        public static void Select(params string[][] rows)
+        {
+            Ui(() =>
+            {
+                Window.Sheet.ClearSelection();
+                for (int r = 0; r < rows.Length; r++)
+                {
+                    for (int c = 0; c < rows[r].Length; c++)
+                    {
+                        Window.Sheet[c, r].Value = rows[r][c];
+                        Window.Sheet[c, r].Selected = true;
+                    }
+                }
+            });
         }
     }
 }

@@ -24,15 +24,15 @@ namespace ExcelSMS.Tests
         [Fact]
         public void LoginRefusesEmptyFieldsAndWrongPasswordThenSavesAndRemembers()
         {
-            Logout();
-            Form login = Login("", "secret", true);
+            Reset();
+            Form login = SubmitLogin("", "secret", true);
             Wait(() => Ui(() => Find(login, "lblLoginError").Text) == "Please enter the username.");
-            Login("demo@example.com", "", true);
+            SubmitLogin("demo@example.com", "", true);
             Wait(() => Ui(() => Find(login, "lblLoginError").Text) == "Please enter the password.");
-            Login("demo@example.com", "wrong", true);
+            SubmitLogin("demo@example.com", "wrong", true);
             Assert.Equal("Invalid login details", Message());
 
-            Login("demo@example.com", "secret", true);
+            SubmitLogin("demo@example.com", "secret", true);
             Wait(() => Ui(() => !login.Visible));
             Assert.Equal("demo@example.com", Settings.Default.username);
             Assert.NotEqual("secret", Settings.Default.password);
@@ -41,15 +41,14 @@ namespace ExcelSMS.Tests
             Click("btnSettings");
             login = Find("jalnelia - Login");
             Assert.Equal("secret", Ui(() => Find(login, "txtPassword").Text));
-            Ui(() => { login.Close(); return 0; });
+            Ui(login.Close);
         }
 
         [Fact]
         public void ValidateRequestChecksTheSavedLoginWithoutRememberMe()
         {
-            Logout();
-            Form login = Login("demo@example.com", "secret", false);
-            Wait(() => Ui(() => !login.Visible));
+            Reset();
+            Login("demo@example.com", "secret", false);
             Assert.False(Settings.Default.rememberme);
             Assert.Equal("00", Globals.Ribbons.Ribbon1.validateRequest(""));
         }
@@ -57,9 +56,8 @@ namespace ExcelSMS.Tests
         [Fact]
         public void LogoutClearsTheLoginThenSaysItIsDone()
         {
-            Logout();
-            Form login = Login("demo@example.com", "secret", true);
-            Wait(() => Ui(() => !login.Visible));
+            Reset();
+            Login("demo@example.com", "secret", true);
             Click("btnLogOut");
             Assert.Equal("Your login credentials have been removed.", Message());
             Assert.Equal("", Settings.Default.username);

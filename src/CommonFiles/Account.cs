@@ -19,5 +19,13 @@ namespace CommonFiles.ukAccount
             ResultText = (string)results[0];
             Code = (string)results[1];
         }
+
+        [SoapDocumentMethod("http://tempuri.org/SendSMS")]
+        public void SendSMS(string Username, string Password, string Numbers, string Message, ref string ResultText, ref string Code)
+        {
+            object[] results = Invoke("SendSMS", new object[] { Username, Password, Numbers, Message, ResultText, Code });
+            ResultText = (string)results[0];
+            Code = (string)results[1];
+        }
     }
 }

@@ -17,6 +17,9 @@ namespace ExcelStandIn
         private readonly HttpListener listener = new HttpListener();
         private readonly Dictionary<string, string[]> accounts;
 
+        // The messages sent: username, when, number, text and status.
+        public readonly List<string[]> Messages = new List<string[]>();
+
         private AccountService(string accountsFile)
         {
             accounts = File.ReadAllLines(accountsFile).Where(line => line.Trim() != "").Select(line => line.Split(',')).ToDictionary(fields => fields[0]);
@@ -61,10 +64,24 @@ namespace ExcelStandIn
 
         private XElement answer(XElement call)
         {
+            string username = (string)call.Element(ns + "Username") ?? "", resultText = "Invalid login details";
             string[] account;
-            bool known = accounts.TryGetValue((string)call.Element(ns + "Username") ?? "", out account) && account[1] == (string)call.Element(ns + "Password");
+            bool known = accounts.TryGetValue(username, out account) && account[1] == (string)call.Element(ns + "Password");
+            if (known)
+            {
+                resultText = "OK";
+            }
+            if (known && call.Name.LocalName == "SendSMS")
+            {
+                string[] numbers = ((string)call.Element(ns + "Numbers")).Split(',');
+                foreach (string number in numbers)
+                {
+                    Messages.Add(new[] { username, DateTime.Now.ToString("s"), number.Trim(), (string)call.Element(ns + "Message"), "Delivered" });
+                }
+                resultText = "Message sent to " + numbers.Length + " number(s).";
+            }
             return new XElement(ns + call.Name.LocalName + "Response",
-                new XElement(ns + "ResultText", known ? "OK" : "Invalid login details"),
+                new XElement(ns + "ResultText", resultText),
                 new XElement(ns + "Code", known ? "00" : "01"));
         }
     }
