@@ -1,6 +1,8 @@
-using System.Windows.Forms;
-
 namespace ExcelSMS
 {
-    public class contacts : Form { }
+    // The account's contacts, from the service.
+    public class contacts : listForm
+    {
+        public contacts() : base("jalnelia - Contacts", new CommonFiles.ukAccount.Account().GetContacts, "Name", "Number") { }
+    }
 }

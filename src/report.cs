@@ -1,6 +1,8 @@
-using System.Windows.Forms;
-
 namespace ExcelSMS
 {
-    public class report : Form { }
+    // The messages that the account has sent, from the service.
+    public class report : listForm
+    {
+        public report() : base("jalnelia - Reports", new CommonFiles.ukAccount.Account().GetReports, "Sent", "Number", "Message", "Status") { }
+    }
 }

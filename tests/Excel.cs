@@ -18,10 +18,11 @@ namespace ExcelSMS.Tests
     {
         public static ExcelWindow Window;
         public static AccountService Service;
+        public static readonly string[] Accounts = { "demo@example.com,secret,Alice=07700900001,Bob=07700900002", "team@veldadex.com,secret,Carol=07700900003" };
 
         static Excel()
         {
-            StartService("demo@example.com,secret");
+            StartService(Accounts);
             ExcelWindow window = null;
             ManualResetEvent shown = new ManualResetEvent(false);
             Thread ui = new Thread(() =>

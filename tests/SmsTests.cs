@@ -54,7 +54,7 @@ namespace ExcelSMS.Tests
             }
             finally
             {
-                StartService("demo@example.com,secret");
+                StartService(Accounts);
             }
         }
     }

@@ -27,5 +27,23 @@ namespace CommonFiles.ukAccount
             ResultText = (string)results[0];
             Code = (string)results[1];
         }
+
+        [SoapDocumentMethod("http://tempuri.org/GetContacts")]
+        public string[][] GetContacts(string Username, string Password, ref string ResultText, ref string Code)
+        {
+            object[] results = Invoke("GetContacts", new object[] { Username, Password, ResultText, Code });
+            ResultText = (string)results[1];
+            Code = (string)results[2];
+            return (string[][])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetReports")]
+        public string[][] GetReports(string Username, string Password, ref string ResultText, ref string Code)
+        {
+            object[] results = Invoke("GetReports", new object[] { Username, Password, ResultText, Code });
+            ResultText = (string)results[1];
+            Code = (string)results[2];
+            return (string[][])results[0];
+        }
     }
 }

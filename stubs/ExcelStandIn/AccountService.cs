@@ -1,6 +1,6 @@
 // Stand-in for the jalnelia account and messaging web service: SOAP 1.1 over HTTP on this machine,
 // at the address that the add-in's setting holds. Its accounts come from a text file, a line each:
-// username,password
+// username,password,contact name=number,...
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -64,14 +64,12 @@ namespace ExcelStandIn
 
         private XElement answer(XElement call)
         {
-            string username = (string)call.Element(ns + "Username") ?? "", resultText = "Invalid login details";
+            string method = call.Name.LocalName, username = (string)call.Element(ns + "Username") ?? "";
             string[] account;
             bool known = accounts.TryGetValue(username, out account) && account[1] == (string)call.Element(ns + "Password");
-            if (known)
-            {
-                resultText = "OK";
-            }
-            if (known && call.Name.LocalName == "SendSMS")
+            string resultText = known ? "OK" : "Invalid login details";
+            XElement response = new XElement(ns + method + "Response");
+            if (known && method == "SendSMS")
             {
                 string[] numbers = ((string)call.Element(ns + "Numbers")).Split(',');
                 foreach (string number in numbers)
@@ -80,9 +78,21 @@ namespace ExcelStandIn
                 }
                 resultText = "Message sent to " + numbers.Length + " number(s).";
             }
-            return new XElement(ns + call.Name.LocalName + "Response",
-                new XElement(ns + "ResultText", resultText),
-                new XElement(ns + "Code", known ? "00" : "01"));
+            else if (known && method == "GetContacts")
+            {
+                response.Add(result(method, account.Skip(2).Select(contact => contact.Split('='))));
+            }
+            else if (known && method == "GetReports")
+            {
+                response.Add(result(method, Messages.Where(message => message[0] == username).Select(message => message.Skip(1).ToArray())));
+            }
+            response.Add(new XElement(ns + "ResultText", resultText), new XElement(ns + "Code", known ? "00" : "01"));
+            return response;
+        }
+
+        private static XElement result(string method, IEnumerable<string[]> rows)
+        {
+            return new XElement(ns + method + "Result", rows.Select(row => new XElement(ns + "ArrayOfString", row.Select(value => new XElement(ns + "string", value)))));
         }
     }
 }
