@@ -23,5 +23,11 @@ namespace ExcelSMS
             }
             return values;
         }
+
+        // The selected cells as Excel gives several: a [row, column] array; null for one cell.
+        public object[,] getSelectedRows()
+        {
+            return selection().Value2 as object[,];
+        }
     }
 }

@@ -37,15 +37,5 @@ namespace ExcelSMS.Tests
             Assert.DoesNotContain(Rows("btnReports", "jalnelia - Reports"), r => r[2] == "Report me");
         }
 
-        [Fact]
-        public void ListsAskForALoginWhenNobodyIsLoggedIn()
-        {
-            Reset();
-            Click("contactsBtn");
-            Assert.Equal("Please login to view contacts", Message());
-            Find("jalnelia - Login");
-            Click("btnReports");
-            Assert.Equal("Please login to view reports", Message());
-        }
     }
 }

@@ -66,6 +66,21 @@ namespace ExcelSMS.Tests
         }
 
         [Fact]
+        public void EachButtonAsksForALoginWhenNobodyIsLoggedIn()
+        {
+            Reset();
+            Click("smsButton");
+            Assert.Equal("Please login to send sms", Message());
+            Find("jalnelia - Login");
+            Click("contactsBtn");
+            Assert.Equal("Please login to view contacts", Message());
+            Click("smmBtn");
+            Assert.Equal("Please login to send multiple messages", Message());
+            Click("btnReports");
+            Assert.Equal("Please login to view reports", Message());
+        }
+
+        [Fact]
         public void CustomUINamesTheLoadCallback()
         {
             XElement ui = XElement.Parse(new Ribbon().GetCustomUI("Microsoft.Excel.Workbook"));

@@ -26,15 +26,6 @@ namespace ExcelSMS.Tests
         }
 
         [Fact]
-        public void SmsAsksForALoginWhenNobodyIsLoggedIn()
-        {
-            Reset();
-            Click("smsButton");
-            Assert.Equal("Please login to send sms", Message());
-            Find("jalnelia - Login");
-        }
-
-        [Fact]
         public void RefusedCredentialsLogTheUserOutAtTheNextClick()
         {
             Reset();
