@@ -6,7 +6,7 @@ namespace CommonFiles
 {
     public static class ApplicationLogger
     {
-        public static readonly string LogFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ExcelSMS", "error.log");
+        private static readonly string LogFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ExcelSMS", "error.log");
 
         // Appends the error to the log file; showMessage tells the user too.
         public static void ErrorLog(string formName, string methodName, Exception exception, string username, bool showMessage)
