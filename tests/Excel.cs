@@ -22,6 +22,8 @@ namespace ExcelSMS.Tests
 
         static Excel()
         {
+            // a control touched from another thread throws, as under a debugger on Windows
+            Control.CheckForIllegalCrossThreadCalls = true;
             StartService(Accounts);
             ExcelWindow window = null;
             ManualResetEvent shown = new ManualResetEvent(false);

@@ -51,6 +51,8 @@ namespace ExcelSMS.Tests
             Login("demo@example.com", "secret", false);
             Assert.False(Settings.Default.rememberme);
             Assert.Equal("00", Globals.Ribbons.Ribbon1.validateRequest(""));
+            Settings.Default.Reload();
+            Assert.Equal("", Settings.Default.password);
         }
 
         [Fact]

@@ -96,11 +96,12 @@ namespace ExcelSMS
                 changeControlStatus(false);
                 lblLoginError.ForeColor = Color.Blue;
                 lblLoginError.Text = "Authenticating please wait...";
+                this.UseWaitCursor = true;
                 // authenticate this user's credentials
                 BackgroundWorker bgWorker = new BackgroundWorker();
                 bgWorker.DoWork += new DoWorkEventHandler(bgWorker_DoWork);
                 bgWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorker_RunWorkerCompleted);
-                bgWorker.RunWorkerAsync();
+                bgWorker.RunWorkerAsync(new String[] { txtUsername.Text, txtPassword.Text });
             }
             catch (Exception ex)
             {
@@ -112,13 +113,13 @@ namespace ExcelSMS
         {
             try
             {
-                this.UseWaitCursor = true;
+                String[] credentials = (String[])e.Argument;
                 //WS config
                 ws.Proxy = System.Net.WebRequest.DefaultWebProxy;
                 ws.Proxy.Credentials = System.Net.WebRequest.DefaultWebProxy.Credentials;
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
 
-                ws.Verify(txtUsername.Text, txtPassword.Text, ref resultText, ref code);
+                ws.Verify(credentials[0], credentials[1], ref resultText, ref code);
             }
             catch (Exception ex)
             {
@@ -144,11 +145,13 @@ namespace ExcelSMS
                 {
                     Settings.Default["username"] = txtUsername.Text;
                     String encryptedText = encryption.EncryptString(txtPassword.Text, "<encryption-key>");
-                    Settings.Default["password"] = encryptedText;
+                    Settings.Default["password"] = chkRem.Checked ? encryptedText : "";
                     Settings.Default["rememberme"] = chkRem.Checked;
                     this.BeginInvoke(new EventHandler((ah, m) =>
                     {
                         Settings.Default.Save();
+                        // the password stays for this session only, unless remembered
+                        Settings.Default["password"] = encryptedText;
                         Close();
                     }));
                 }
