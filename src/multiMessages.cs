@@ -58,9 +58,9 @@ namespace ExcelSMS
 
         private void btnSend_Click(object sender, EventArgs e)
         {
+            int sent = 0;
             try
             {
-                int sent = 0;
                 string resultText = "";
                 foreach (DataRow row in rows.Rows)
                 {
@@ -74,6 +74,8 @@ namespace ExcelSMS
             }
             catch (Exception ex)
             {
+                lblStatus.ForeColor = Color.Red;
+                lblStatus.Text = sent + " of " + rows.Rows.Count + " messages sent. " + ex.Message;
                 ApplicationLogger.ErrorLog(Name, MethodBase.GetCurrentMethod().Name, ex, Settings.Default.username, false);
             }
         }
@@ -86,7 +88,7 @@ namespace ExcelSMS
             this.lblStatus = new Label { Name = "lblStatus", AutoSize = true, Margin = new Padding(3, 8, 3, 3) };
             this.btnRead.Click += new EventHandler(this.readSelection);
             this.btnSend.Click += new EventHandler(this.btnSend_Click);
-            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36 };
+            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true };
             buttons.Controls.AddRange(new Control[] { this.btnRead, this.btnSend, this.lblStatus });
             this.BackColor = Color.PowderBlue;
             this.ClientSize = new Size(500, 350);

@@ -27,6 +27,17 @@ namespace ExcelSMS.Tests
         {
             Reset();
             SendsEachRow("demo@example.com", "jalnelia - Send Multiple Messages");
+            Service.Stop();
+            try
+            {
+                Form form = Find("jalnelia - Send Multiple Messages");
+                Click("btnSend", form);
+                Wait(() => Ui(() => Find(form, "lblStatus").Text).StartsWith("0 of 3 messages sent. "));
+            }
+            finally
+            {
+                StartService(Accounts);
+            }
         }
 
         [Fact]

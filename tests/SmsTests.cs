@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -23,6 +24,16 @@ namespace ExcelSMS.Tests
             Wait(() => Ui(() => Find(send, "lblStatus").Text) == "Message sent to 2 number(s).");
             Assert.Equal(new[] { "07700900001", "07700900002" },
                 Service.Messages.Where(m => m[0] == "demo@example.com" && m[3] == "Hello").Select(m => m[2]));
+            Service.Stop();
+            try
+            {
+                Click("btnSend", send);
+                Wait(() => Ui(() => Find(send, "lblStatus").ForeColor) == Color.Red);
+            }
+            finally
+            {
+                StartService(Accounts);
+            }
         }
 
         [Fact]

@@ -69,6 +69,8 @@ namespace CommonFiles
             }
             catch (Exception ex)
             {
+                lblStatus.ForeColor = Color.Red;
+                lblStatus.Text = ex.Message;
                 ApplicationLogger.ErrorLog(Name, MethodBase.GetCurrentMethod().Name, ex, Settings.Default.username, false);
             }
         }
