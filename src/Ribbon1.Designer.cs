@@ -90,7 +90,7 @@ namespace ExcelSMS
             this.contactsBtn.Label = "Contacts";
             this.contactsBtn.Name = "contactsBtn";
             this.contactsBtn.ShowImage = true;
-            this.contactsBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.settings_Click);
+            this.contactsBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.contactsBtn_Click);
             // 
             // smmBtn
             // 
@@ -98,7 +98,7 @@ namespace ExcelSMS
             this.smmBtn.Label = "Send Multiple Messages";
             this.smmBtn.Name = "smmBtn";
             this.smmBtn.ShowImage = true;
-            this.smmBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button2_Click);
+            this.smmBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.smmBtn_Click);
             // 
             // box2
             // 

@@ -11,7 +11,7 @@ namespace ExcelSMS
 {
     public partial class Ribbon1
     {
-        string username = "", password = "", code = "", checked1 = "", resultText = "",checkedCode="";
+        string username = "", password = "", code = "", rememberMe = "", resultText = "",checkedCode="";
         bool buttonClicked = true;
 
         private void Ribbon1_Load(object sender, RibbonUIEventArgs ex)
@@ -26,14 +26,14 @@ namespace ExcelSMS
             }
         }
 
-        private void settings_Click(object sender, RibbonControlEventArgs e)
+        private void contactsBtn_Click(object sender, RibbonControlEventArgs e)
         {
             try
             {
                 isUserloggedOut();
 
-                checked1 = Properties.Settings.Default.rememberme.ToString();
-                if (checked1.Equals("True"))
+                rememberMe = Properties.Settings.Default.rememberme.ToString();
+                if (rememberMe.Equals("True"))
                 {
                     contacts f = new contacts();
                     if (!isFormOpened(f.Text, true))
@@ -77,8 +77,8 @@ namespace ExcelSMS
             {
                 isUserloggedOut();
 
-                checked1 = Properties.Settings.Default.rememberme.ToString();
-                if (checked1.Equals("True"))
+                rememberMe = Properties.Settings.Default.rememberme.ToString();
+                if (rememberMe.Equals("True"))
                 {
                     sendForm sendMess = new sendForm();
                     if (!isFormOpened(sendMess.Text, true))
@@ -115,14 +115,14 @@ namespace ExcelSMS
             }
         }
 
-        private void button2_Click(object sender, RibbonControlEventArgs e)
+        private void smmBtn_Click(object sender, RibbonControlEventArgs e)
         {
             try
             {
                 isUserloggedOut();
 
-                checked1 = Properties.Settings.Default.rememberme.ToString();
-                if (checked1.Equals("True"))
+                rememberMe = Properties.Settings.Default.rememberme.ToString();
+                if (rememberMe.Equals("True"))
                 {
                     if (Properties.Settings.Default.username.ToString().Contains("@veldadex.com"))
                     {
@@ -197,9 +197,9 @@ namespace ExcelSMS
             {
                 isUserloggedOut();
 
-                checked1 = Properties.Settings.Default.rememberme.ToString();
+                rememberMe = Properties.Settings.Default.rememberme.ToString();
 
-                if (checked1.Equals("True"))
+                if (rememberMe.Equals("True"))
                 {
                     report r = new report();
                     if (!isFormOpened(r.Text, true))
