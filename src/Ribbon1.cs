@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Net;
-using ExcelSMS;
 
 namespace ExcelSMS
 {
@@ -18,7 +17,7 @@ namespace ExcelSMS
         {
             try
             {
-                Ribbon1 c = new Ribbon1();
+                new Ribbon1();
             }
             catch (Exception e)
             {
@@ -124,7 +123,7 @@ namespace ExcelSMS
                 rememberMe = Properties.Settings.Default.rememberme.ToString();
                 if (rememberMe.Equals("True"))
                 {
-                    if (Properties.Settings.Default.username.ToString().Contains("@veldadex.com"))
+                    if (Properties.Settings.Default.username.Contains("@veldadex.com"))
                     {
                         multiMessagesVeldadex smm = new multiMessagesVeldadex();
                         if (!isFormOpened(smm.Text, true))
@@ -149,7 +148,7 @@ namespace ExcelSMS
 
                     if (checkedCode.Equals("00"))
                     {
-                        if (Properties.Settings.Default.username.ToString().Contains("@veldadex.com"))
+                        if (Properties.Settings.Default.username.Contains("@veldadex.com"))
                         {
                             multiMessagesVeldadex smm = new multiMessagesVeldadex();
                             if (!isFormOpened(smm.Text, true))
@@ -283,7 +282,6 @@ namespace ExcelSMS
             try
             {
                 Dictionary<int, Form> winList = new Dictionary<int, Form>();
-                FormCollection fc = Application.OpenForms;
 
                 int typeNameCounter = 1;
                 foreach (Form frm in Application.OpenForms)
@@ -330,11 +328,11 @@ namespace ExcelSMS
         {
             try
             {
-                username = Properties.Settings.Default.username.ToString();
+                username = Properties.Settings.Default.username;
                 if (!username.Equals(""))
                 {
                     dynamic account = new CommonFiles.ukAccount.Account();
-                    password = CommonFiles.encryption.DecryptString(Properties.Settings.Default.password.ToString(), "<encryption-key>");
+                    password = CommonFiles.encryption.DecryptString(Properties.Settings.Default.password, "<encryption-key>");
 
                     // The password and the username is verified in the server
                     account.Proxy = WebRequest.DefaultWebProxy;

@@ -38,9 +38,8 @@ namespace ExcelSMS
                 if (Settings.Default["rememberme"].ToString() == "True")
                 {
                     txtUsername.Text = Settings.Default["username"].ToString();
-                    txtPassword.Text = encryption.DecryptString(Settings.Default.password.ToString(),"<encryption-key>");
-                    String value = Settings.Default["rememberme"].ToString();
-                    chkRem.Checked = Convert.ToBoolean(value);
+                    txtPassword.Text = encryption.DecryptString(Settings.Default.password,"<encryption-key>");
+                    chkRem.Checked = Convert.ToBoolean(Settings.Default["rememberme"]);
                 }
                 else
                 {
@@ -133,11 +132,11 @@ namespace ExcelSMS
             try
             {
                 this.UseWaitCursor = false;
-                this.BeginInvoke(new EventHandler((af, m) =>
+                this.BeginInvoke(new EventHandler((s, args) =>
                 {
                     btnSubmit.Enabled = true;
                 }));
-                this.BeginInvoke(new EventHandler((ag, m) =>
+                this.BeginInvoke(new EventHandler((s, args) =>
                 {
                     lblLoginError.Text = "";
                 }));
@@ -147,7 +146,7 @@ namespace ExcelSMS
                     String encryptedText = encryption.EncryptString(txtPassword.Text, "<encryption-key>");
                     Settings.Default["password"] = chkRem.Checked ? encryptedText : "";
                     Settings.Default["rememberme"] = chkRem.Checked;
-                    this.BeginInvoke(new EventHandler((ah, m) =>
+                    this.BeginInvoke(new EventHandler((s, args) =>
                     {
                         Settings.Default.Save();
                         // the password stays for this session only, unless remembered

@@ -7,7 +7,7 @@ namespace ExcelSMS
 {
     public partial class sendForm : SendMessage
     {
-        string username = Properties.Settings.Default.username.ToString();
+        string username = Properties.Settings.Default.username;
         public sendForm()
         {
             try
